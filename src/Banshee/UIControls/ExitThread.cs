@@ -1,0 +1,9 @@
+namespace Banshee.UIControls
+{
+    /// <summary>
+    /// Declares no members, so it carries no state or behaviour.
+    /// </summary>
+    class ExitThread
+    {
+    }
+}
