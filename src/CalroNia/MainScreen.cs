@@ -480,8 +480,14 @@ namespace CalroNia
             {
 
 
-                VGTStatusbox.Text = Banshee.UIControls.UIStatusboxUpdate.VGTStatusboxString;
-                VGTStatusbox.BackColor = Banshee.UIControls.UIStatusboxUpdate.VGTStatusboxColor;
+                // A change is handed to the UI thread: Mono's text box breaks when another thread
+                // sets its text while the UI thread lays it out.
+                if (VGTStatusbox.Text != Banshee.UIControls.UIStatusboxUpdate.VGTStatusboxString || VGTStatusbox.BackColor != Banshee.UIControls.UIStatusboxUpdate.VGTStatusboxColor)
+                    VGTStatusbox.BeginInvoke((MethodInvoker)delegate
+                    {
+                        VGTStatusbox.Text = Banshee.UIControls.UIStatusboxUpdate.VGTStatusboxString;
+                        VGTStatusbox.BackColor = Banshee.UIControls.UIStatusboxUpdate.VGTStatusboxColor;
+                    });
 
 
 

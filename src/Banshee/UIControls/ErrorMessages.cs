@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Banshee.UITheme_CalroNia;
 using Banshee.nModbus4;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Drawing;
-using Banshee.UITheme_CalroNia;
 using Banshee.nModbus4;
 
 
