@@ -419,7 +419,7 @@ namespace CalroNia
             FirmwareVersionLabel.Text = "Firmware Version: USB Not Detected";
 
             VGTStatusbox.Text = "USB Not Detected";
-            ConnectButton.Text = "  Connect";
+            ConnectButton.Text = "Connect";
             ConnectButton.Enabled = true;
 
       

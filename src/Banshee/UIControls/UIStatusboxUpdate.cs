@@ -26,8 +26,6 @@ namespace Banshee.UIControls
 
         public static void UIUpdateThread()
         {
-            // When the connection drops, the last text and colour remain; this loop never sets
-            // them back to "System Not Connected".
             while (NModBus.BansheeConnected == true)
             {
                 //Select Turbo
@@ -70,6 +68,10 @@ namespace Banshee.UIControls
 
                 Thread.Sleep(250);
             }
+
+            // The link has ended: no turbo status is live any more.
+            VGTStatusboxString = "System Not Connected";
+            VGTStatusboxColor = Color.OrangeRed;
         }
     }
 }
