@@ -47,6 +47,8 @@ namespace CalroNia
             this.WriteButton = new System.Windows.Forms.Button();
             this.MainPanel = new System.Windows.Forms.Panel();
             this.treeView = new System.Windows.Forms.TreeView();
+            this.DataLogButton = new System.Windows.Forms.Button();
+            this.ServiceLogsButton = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // ConnectButton
@@ -183,6 +185,28 @@ namespace CalroNia
             this.treeView.TabIndex = 22;
             this.treeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.TreeView_AfterSelect);
             // 
+            // DataLogButton
+            // 
+            this.DataLogButton.Font = new System.Drawing.Font("Arial Narrow", 12F, System.Drawing.FontStyle.Bold);
+            this.DataLogButton.Location = new System.Drawing.Point(784, 543);
+            this.DataLogButton.Name = "DataLogButton";
+            this.DataLogButton.Size = new System.Drawing.Size(140, 28);
+            this.DataLogButton.TabIndex = 24;
+            this.DataLogButton.Text = "Start Data Log";
+            this.DataLogButton.UseVisualStyleBackColor = true;
+            this.DataLogButton.Click += new System.EventHandler(this.DataLogButton_Click);
+            // 
+            // ServiceLogsButton
+            // 
+            this.ServiceLogsButton.Font = new System.Drawing.Font("Arial Narrow", 12F, System.Drawing.FontStyle.Bold);
+            this.ServiceLogsButton.Location = new System.Drawing.Point(942, 543);
+            this.ServiceLogsButton.Name = "ServiceLogsButton";
+            this.ServiceLogsButton.Size = new System.Drawing.Size(122, 28);
+            this.ServiceLogsButton.TabIndex = 25;
+            this.ServiceLogsButton.Text = "Service Logs";
+            this.ServiceLogsButton.UseVisualStyleBackColor = true;
+            this.ServiceLogsButton.Click += new System.EventHandler(this.ServiceLogsButton_Click);
+            // 
             // MainScreen
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -193,6 +217,8 @@ namespace CalroNia
             this.BackgroundImage = global::Turbonator.Properties.Resources.SOLROTIA_1;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(1074, 574);
+            this.Controls.Add(this.ServiceLogsButton);
+            this.Controls.Add(this.DataLogButton);
             this.Controls.Add(this.MainPanel);
             this.Controls.Add(this.treeView);
             this.Controls.Add(this.WriteButton);
@@ -229,5 +255,7 @@ namespace CalroNia
         private System.Windows.Forms.Button WriteButton;
         private System.Windows.Forms.TreeView treeView;
         private System.Windows.Forms.Panel MainPanel;
+        private System.Windows.Forms.Button DataLogButton;
+        private System.Windows.Forms.Button ServiceLogsButton;
     }
 }

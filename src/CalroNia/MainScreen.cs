@@ -110,6 +110,36 @@ namespace CalroNia
         public bool Start_Logger_Worker;
         public bool Start_Logger_Worker2;
 
+        /// <summary>
+        /// Starts the data log, or, while one runs, has it save its workbook in
+        /// "Desktop\SOLROTIA Data Logs". The loop leaves DataLogworker false after a run, so it is
+        /// set again before each start.
+        /// </summary>
+        private void DataLogButton_Click(object sender, EventArgs e)
+        {
+            if (Start_Logger_Worker == false)
+            {
+                System.IO.Directory.CreateDirectory(Banshee.UIControls.Datalogger.Filepath + "\\SOLROTIA Data Logs");
+                Banshee.UIControls.Datalogger.DataLogworker = true;
+                Banshee.UIControls.Datalogger.Datalogthread = new Thread(Banshee.UIControls.Datalogger.Data_logger);
+                Banshee.UIControls.Datalogger.Datalogthread.Start();
+                Start_Logger_Worker = true;
+                DataLogButton.Text = "Stop Data Log";
+            }
+            else
+            {
+                Banshee.UIControls.Datalogger.SaveData_Loger = true;
+                Start_Logger_Worker = false;
+                DataLogButton.Text = "Start Data Log";
+            }
+        }
+
+        private void ServiceLogsButton_Click(object sender, EventArgs e)
+        {
+            new Banshee.UIControls.OpenServiceLogs();
+            Banshee.UIControls.OpenServiceLogs.OpenServicethread.Start();
+        }
+
         #endregion // END
 
 
