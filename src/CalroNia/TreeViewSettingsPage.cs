@@ -13,8 +13,9 @@ namespace CalroNia
 
     /// <summary>
     /// Page of NModBus settings and live readings, one row each, named after its NModBus field.
-    /// Settings are filled from NModBus when the row is made and written back on every edit;
-    /// readings are refreshed while the page's tree node stays selected.
+    /// Settings are filled from NModBus when the row is made and written back on every edit.
+    /// While the page's tree node stays selected, readings are refreshed and settings follow
+    /// NModBus when it changes under them (Restore Settings).
     /// </summary>
     public class TreeViewSettingsPage : Form
     {
@@ -22,7 +23,7 @@ namespace CalroNia
 
         private const int RowsPerColumn = 11;
         private readonly string nodeText;
-        private readonly List<Action> readings = new List<Action>();
+        private readonly List<Action> refreshes = new List<Action>();
         private readonly Timer DisplayReadings = new Timer { Interval = 100 };
         private int rows;
 
@@ -64,6 +65,7 @@ namespace CalroNia
                 Value = get()
             };
             box.ValueChanged += (sender, e) => { set(box.Value); MainScreen.Changedetected = true; };
+            refreshes.Add(() => { if (box.Value != get()) box.Value = get(); });
             AddRow(name, caption, box);
         }
 
@@ -76,6 +78,7 @@ namespace CalroNia
             box.Items.AddRange(items);
             box.SelectedIndex = Math.Min(get(), items.Length - 1);
             box.SelectedIndexChanged += (sender, e) => { set(Convert.ToUInt16(box.SelectedIndex)); MainScreen.Changedetected = true; };
+            refreshes.Add(() => { if (box.SelectedIndex != Math.Min(get(), items.Length - 1)) box.SelectedIndex = Math.Min(get(), items.Length - 1); });
             AddRow(name, caption, box);
         }
 
@@ -90,7 +93,7 @@ namespace CalroNia
         protected void AddReading(string name, string caption, Func<object> get)
         {
             var box = new TextBox { ReadOnly = true, TextAlign = HorizontalAlignment.Center, Text = Convert.ToString(get()) };
-            readings.Add(() => box.Text = Convert.ToString(get()));
+            refreshes.Add(() => box.Text = Convert.ToString(get()));
             AddRow(name, caption, box);
         }
 
@@ -122,10 +125,7 @@ namespace CalroNia
         {
             Font = SystemFonts.IconTitleFont;
             SystemEvents.UserPreferenceChanged += SystemEvents_UserPreferenceChanged;
-            if (readings.Count > 0)
-            {
-                DisplayReadings.Start();
-            }
+            DisplayReadings.Start();
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace CalroNia
                 DisplayReadings.Stop();
                 return;
             }
-            readings.ForEach(update => update());
+            refreshes.ForEach(update => update());
         }
 
         private void SystemEvents_UserPreferenceChanged(object sender, UserPreferenceChangedEventArgs e)
