@@ -254,7 +254,6 @@ namespace CalroNia
 
 
 
-            FormClosing += new FormClosingEventHandler(this.MainScreen_FormClosing);
 
 
 
@@ -1169,10 +1168,6 @@ namespace CalroNia
 
 
             Thread.Sleep(50);
-
-
-
-            Application.Exit();
 
         }
 
