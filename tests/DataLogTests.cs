@@ -22,6 +22,8 @@ public class DataLogTests
         NModBus.ModbusTurboCommandedPosition = 75;
         NModBus.ModbusBoostPSI = 30;
         NModBus.ModbusEngineRPM = 2100;
+        NModBus.ModbusFirmware = 1.5;
+        NModBus.Drive_MAP_Ratio_Deta = -0.002m;
         using var screen = new MainScreen();
         var button = (Button)screen.Controls.Find("DataLogButton", true)[0];
         var click = typeof(MainScreen).GetMethod("DataLogButton_Click", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -41,6 +43,8 @@ public class DataLogTests
         Assert.Equal(75, sheet.Cell("B4").GetDouble());
         Assert.Equal(30, sheet.Cell("D5").GetDouble());
         Assert.Equal(2100, sheet.Cell("L5").GetDouble());
+        Assert.Equal(1.5, sheet.Cell("S1").GetDouble());
+        Assert.Equal(-0.002, sheet.Cell("J5").GetDouble());
         Assert.Equal("Start Data Log", button.Text);
         Directory.Delete(desktop, true);
     }

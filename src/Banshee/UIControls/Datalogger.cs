@@ -85,8 +85,8 @@ namespace Banshee.UIControls
                     ws.Cells("R1").Style.Font.FontName = "Agency FB";
                     ws.Cells("R1").Style.Font.Bold = true;
 
-                    // Firmware is held in thousandths, e.g. 1250 is written as 1.25.
-                    ws.Cell("S1").Value = Banshee.nModbus4.NModBus.ModbusFirmware / 1000.00d;
+                    // Firmware is held as the version already (register 25 in thousandths / 1000), e.g. 1.25.
+                    ws.Cell("S1").Value = Banshee.nModbus4.NModBus.ModbusFirmware;
                     ws.Cells("S1").Style.Font.FontName = "Calibri";
 
                     ws.Cells("P1").Style.Font.Bold = true;
@@ -169,7 +169,7 @@ namespace Banshee.UIControls
                         ws.Cell(row, "I").SetValue(Banshee.nModbus4.NModBus.ModbusDrivePressureRatio_Calulated + " : 1");
                     }
 
-                    ws.Cell(row, "J").Value = Convert.ToDecimal(Banshee.nModbus4.NModBus.Drive_MAP_Ratio_Deta / 1000);
+                    ws.Cell(row, "J").Value = Convert.ToDecimal(Banshee.nModbus4.NModBus.Drive_MAP_Ratio_Deta);
 
                     ws.Cell(row, "K").Value = Banshee.nModbus4.NModBus.ModbusTurbineRPM;
                     ws.Cell(row, "L").Value = Banshee.nModbus4.NModBus.ModbusEngineRPM;
