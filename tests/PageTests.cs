@@ -71,6 +71,16 @@ public class PageTests
     }
 
     [Fact]
+    public void HeavyDutyUnsetTravelStoresTheShownOneAndNinetyNine()
+    {
+        NModBus.Modbus_TurbonatorMinSpan = 0;
+        NModBus.Modbus_TurbonatorMaxSpan = 0;
+        new Turbonator.TreeViewTurboSelectionHeavyduty();
+        Assert.Equal(1, NModBus.Modbus_TurbonatorMinSpan);
+        Assert.Equal(99, NModBus.Modbus_TurbonatorMaxSpan);
+    }
+
+    [Fact]
     public void AutomatedHolsetCycleCalibratesThenOperates()
     {
         NModBus.ModbusTurboSelect = 2;

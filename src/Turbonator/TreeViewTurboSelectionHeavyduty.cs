@@ -35,12 +35,14 @@ public class TreeViewTurboSelectionHeavyduty : Form
         signs = new[] { char.Parse(numberFormatInfo.NumberGroupSeparator) };
         TextBox_MinTravel.KeyPress += TextBoxKeyPress;
         TextBox_MaxTravel.KeyPress += TextBoxKeyPress;
-        // Equal min and max spans are treated as unset, so the boxes start at 1 and 99 instead of
-        // the stored values.
+        // Equal min and max spans are treated as unset, so the boxes and the stored spans start at
+        // 1 and 99, as Set Default sets them.
         if (NModBus.Modbus_TurbonatorMaxSpan - NModBus.Modbus_TurbonatorMinSpan == 0)
         {
             TextBox_MinTravel.Text = "1";
             TextBox_MaxTravel.Text = "99";
+            NModBus.Modbus_TurbonatorMinSpan = 1;
+            NModBus.Modbus_TurbonatorMaxSpan = 99;
         }
         else
         {

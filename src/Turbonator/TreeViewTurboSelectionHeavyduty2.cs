@@ -42,11 +42,13 @@ public class TreeViewTurboSelectionHeavyduty2 : Form
         signs = new[] { char.Parse(numberFormatInfo.NumberGroupSeparator) };
         TextBox_MinTravel.KeyPress += TextBoxKeyPress;
         TextBox_MaxTravel.KeyPress += TextBoxKeyPress;
-        // Equal spans count as unset and fall back to 1 and 99.
+        // Equal spans count as unset; the boxes and the stored spans fall back to 1 and 99.
         if (NModBus.Modbus_TurbonatorMaxSpan - NModBus.Modbus_TurbonatorMinSpan == 0)
         {
             TextBox_MinTravel.Text = "1";
             TextBox_MaxTravel.Text = "99";
+            NModBus.Modbus_TurbonatorMinSpan = 1;
+            NModBus.Modbus_TurbonatorMaxSpan = 99;
         }
         else
         {
