@@ -39,6 +39,14 @@ public class ConnectionTests
     }
 
     [Fact]
+    public void ServiceLogsWithNoLogFolderLeavesTheProgramRunning()
+    {
+        // The folder opener the thread runs, here on the test's own thread: it must return.
+        var logs = new OpenServiceLogs();
+        typeof(OpenServiceLogs).GetMethod("OpenProductMSDSFolder", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(logs, null);
+    }
+
+    [Fact]
     public void AfterUsbNotDetectedConnectStartsAgain()
     {
         using var screen = new MainScreen();

@@ -1,3 +1,4 @@
+using System;
 using Banshee.nModbus4;
 using Xunit;
 
@@ -35,6 +36,7 @@ public class PollTests
         image.Registers[112] = 45 << 8 | 31;
         image.Registers[108] = 34464;
         image.Registers[109] = 1;
+        image.Registers[30] = 2 << 8 | 3;
         NModBus.Modbus_BoostDriveRatio = 1000;
         NModBus.ReadMobusSettings = false;
         NModBus.USBdesynced = false;
@@ -51,8 +53,23 @@ public class PollTests
         Assert.Equal(45, NModBus.ModbusDrivePressurePSI);
         Assert.Equal(3.1m, NModBus.ModbusDrivePressureBar);
         Assert.Equal(100000u, NModBus.ModbusTurbineRPM);
+        Assert.Equal(2 * 256 + 3u, NModBus.ModbusTurboError2);
         Assert.Equal(1.5m, NModBus.ModbusDrivePressureRatio_Calulated);
         Assert.Equal(0.5m, NModBus.Drive_MAP_Ratio_Deta);
+        Assert.True(NModBus.USBdesynced);
+        Assert.False(NModBus.BansheeConnected);
+    }
+
+    [Fact]
+    public void ReadTimeoutFlagsTheLinkLost()
+    {
+        var image = Configured();
+        image.Failure = new TimeoutException();
+        NModBus.ReadMobusSettings = false;
+        NModBus.USBdesynced = false;
+
+        Poll(image);
+
         Assert.True(NModBus.USBdesynced);
         Assert.False(NModBus.BansheeConnected);
     }

@@ -9,12 +9,13 @@ namespace Turbonator.Tests;
 
 /// <summary>
 /// A controller's 125 holding registers behind the master interface: reads answer the image,
-/// writes change it. After ReadsLeft reads the link fails as a closed port does.
+/// writes change it. After ReadsLeft reads the link fails with Failure, a closed port's by default.
 /// </summary>
 public class RegisterImage : IModbusSerialMaster
 {
     public ushort[] Registers = new ushort[125];
     public int ReadsLeft = 1;
+    public Exception Failure = new InvalidOperationException("The port is closed.");
     public List<ushort> Written = new List<ushort>();
 
     public ModbusSerialTransport Transport => null;
@@ -23,7 +24,7 @@ public class RegisterImage : IModbusSerialMaster
     {
         Assert.Equal(21, slaveAddress);
         if (ReadsLeft-- <= 0)
-            throw new InvalidOperationException("The port is closed.");
+            throw Failure;
         return (ushort[])Registers.Clone();
     }
 

@@ -19,8 +19,8 @@ namespace Banshee.UIControls
 
 
         /// <summary>
-        /// Tries the Program Files folder first, then the Program Files (x86) folder. A failure on
-        /// the second path is not caught.
+        /// Tries the Program Files folder first, then the Program Files (x86) folder. When neither
+        /// opens, nothing is shown and the program runs on.
         /// </summary>
         void OpenProductMSDSFolder()
         {
@@ -31,7 +31,13 @@ namespace Banshee.UIControls
 
             catch (Win32Exception)
             {
-                Process.Start(new ProcessStartInfo() { FileName = @"C:\Program Files (x86)\Contoso Motorworks\Log Files", UseShellExecute = true, Verb = "open" });
+                try
+                {
+                    Process.Start(new ProcessStartInfo() { FileName = @"C:\Program Files (x86)\Contoso Motorworks\Log Files", UseShellExecute = true, Verb = "open" });
+                }
+                catch (Win32Exception)
+                {
+                }
             }
 
 

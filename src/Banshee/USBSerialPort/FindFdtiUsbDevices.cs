@@ -19,8 +19,8 @@ namespace Banshee.USBSerialPort
         /// </summary>
         public static void MainFTDIPorts()
         {
-            // Each call adds another DoWork subscription to the shared static worker, so the
-            // handler runs once for every call made so far.
+            // The shared static worker keeps one DoWork subscription however often this runs.
+            USBTimeOut.DoWork -= new DoWorkEventHandler(USBTimeOut_DoWork);
             USBTimeOut.DoWork += new DoWorkEventHandler(USBTimeOut_DoWork);
             USBTimeOut.WorkerSupportsCancellation = true;
          

@@ -259,7 +259,7 @@ namespace Banshee.nModbus4
                     ModbusTurboLoadPercent = Convert.ToUInt16(holding_register[29] & 0x00FF);
                     ModbusTurboError2Lo = Convert.ToUInt16(holding_register[30] & 0x00FF);
                     ModbusTurboError2Hi = Convert.ToUInt16((holding_register[30] & 0xFF00) >> 8);
-                    ModbusTurboError2 = Convert.ToUInt16(ModbusTurboError2Lo * ModbusTurboError2Hi);
+                    ModbusTurboError2 = Convert.ToUInt16((ModbusTurboError2Hi << 8) + ModbusTurboError2Lo);
                     ModbusCPUtempF = Convert.ToUInt16(holding_register[34] & 0x00FF);
                     ModbusCPUtempC = Convert.ToUInt16((holding_register[34] & 0xFF00) >> 8);
                     // Tenths of a volt in the low byte only: 138 reads as 13.8, so the largest
@@ -699,11 +699,10 @@ namespace Banshee.nModbus4
                     master.WriteSingleRegister(21, 22, Convert.ToUInt16(ModbustestIgain));
                 }
 
-                catch (System.InvalidOperationException)
+                catch (System.Exception)
                 {
-                    // Only InvalidOperationException is caught. It flags the link as lost and
-                    // clears BansheeConnected, which ends the loop. Any other exception type
-                    // leaves Pull_Modbus uncaught.
+                    // A closed port, a read timeout, a slave error or a value that does not pack
+                    // flags the link as lost and clears BansheeConnected, which ends the loop.
                     USBdesynced = true;
                     BansheeConnected = false;
                 }
