@@ -33,8 +33,10 @@ public class PageTests
         var list = Find<ComboBox>(page, "TurboSelectionComboBox");
         Assert.Equal("Holset VGT", list.Text);
         Assert.IsType<TreeViewTurboSelectionHolsetLD>(TreeViewTurboSelection.DocktoTurboMainPanel);
+        var holset = TreeViewTurboSelection.DocktoTurboMainPanel;
 
         list.SelectedIndex = 0;
+        Assert.True(holset.IsDisposed);
         Assert.Equal(10, NModBus.ModbusTurboSelect);
         Assert.IsType<Turbonator.TreeViewTurboSelectionHeavyduty>(TreeViewTurboSelection.DocktoTurboMainPanel);
         list.SelectedIndex = 1;
@@ -68,6 +70,31 @@ public class PageTests
         page.UpdateMaxTravel();
         Assert.Equal(100, NModBus.Modbus_TurbonatorMaxSpan);
         Assert.Equal("Operation Span: 80%", Find<Label>(page, "Label_OperationSpan").Text);
+    }
+
+    [Fact]
+    public void HeavyDutyTravelTakesClearedOrSeparatedBoxesAndASmallMax()
+    {
+        var one = new Turbonator.TreeViewTurboSelectionHeavyduty();
+        var two = new Turbonator.TreeViewTurboSelectionHeavyduty2();
+        string separator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
+        foreach (var (page, updateMin, updateMax) in new (Form, Action, Action)[]
+                 { (one, one.UpdateMinTravel, one.UpdateMaxTravel), (two, two.UpdateMinTravel, two.UpdateMaxTravel) })
+        {
+            NModBus.Modbus_TurbonatorMinSpan = 20;
+            Find<TextBox>(page, "TextBox_MaxTravel").Text = "80";
+            Find<TextBox>(page, "TextBox_MinTravel").Text = "";
+            updateMin();
+            Assert.Equal("20", Find<TextBox>(page, "TextBox_MinTravel").Text);
+            Find<TextBox>(page, "TextBox_MaxTravel").Text = "9" + separator + "0";
+            updateMax();
+            Assert.Equal(90, NModBus.Modbus_TurbonatorMaxSpan);
+
+            Find<TextBox>(page, "TextBox_MaxTravel").Text = "5";
+            Find<TextBox>(page, "TextBox_MinTravel").Text = "3";
+            updateMin();
+            Assert.Equal(0, NModBus.Modbus_TurbonatorMinSpan);
+        }
     }
 
     [Fact]
@@ -117,8 +144,10 @@ public class PageTests
         Assert.Equal(2, list.SelectedIndex);
         Assert.Equal(50, NModBus.MAP_Sensor_Max);
         Assert.IsType<TreeViewInputMAP_50PSIG>(TreeViewInputMAP.DocktoMAPPanel);
+        var range = TreeViewInputMAP.DocktoMAPPanel;
 
         list.SelectedIndex = 7;
+        Assert.True(range.IsDisposed);
         Assert.Equal(8, NModBus.ModbusBoostSensorvalue);
         Assert.Equal(100, NModBus.MAP_Sensor_Max);
         Assert.IsType<TreeViewInputMAP_100PSIG_SOLROTIA>(TreeViewInputMAP.DocktoMAPPanel);
@@ -133,8 +162,10 @@ public class PageTests
         var list = Find<ComboBox>(page, "ExhuastSensorComboBox");
         Assert.Equal(7, list.SelectedIndex);
         Assert.IsType<TreeViewInputMAP_100PSIG_SOLROTIA>(TreeViewInputExhaustPressureSensor.DocktoExhuastPPanel);
+        var range = TreeViewInputExhaustPressureSensor.DocktoExhuastPPanel;
 
         list.SelectedIndex = 6;
+        Assert.True(range.IsDisposed);
         Assert.Equal(7, NModBus.Modbus_Banshee_Exhuast_Sensor_Sel);
         Assert.IsType<TreeViewInputMAP_150PSIG>(TreeViewInputExhaustPressureSensor.DocktoExhuastPPanel);
     }

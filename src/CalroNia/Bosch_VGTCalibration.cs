@@ -298,13 +298,13 @@ namespace CalroNia
         #endregion Calibrate
         #region Close Button
         /// <summary>
-        /// Returns to the Holset menu. This form is only hidden here, not closed.
+        /// Returns to the Holset menu. This form is closed here.
         /// </summary>
         private void Close_Button_Click(object sender, EventArgs e)
         {
-            // Hide the current screen before its static reference is replaced, or it can no longer
+            // Close the current screen before its static reference is replaced, or it can no longer
             // be reached through that reference.
-            TreeViewTurboSelection.DocktoTurboMainPanel.Hide();
+            TreeViewTurboSelection.DocktoTurboMainPanel.Close();
             TreeViewTurboSelection.DocktoTurboMainPanel = new TreeViewTurboSelectionHolsetLD { TopLevel = false };
             TreeViewTurboSelection.Alt_TurboSelectionMainPanel.Controls.Add(TreeViewTurboSelection.DocktoTurboMainPanel);
             // Dock is set after the form is added, so it fills the main panel.
@@ -411,8 +411,8 @@ namespace CalroNia
             // follows blocks the UI thread.
             MainScreen.Calibration_Open = true;
             Thread.Sleep(50);
-            // Same swap order as the close button: hide, replace the reference, add, dock, show.
-            TreeViewTurboSelection.DocktoTurboMainPanel.Hide();
+            // Same swap order as the close button: close, replace the reference, add, dock, show.
+            TreeViewTurboSelection.DocktoTurboMainPanel.Close();
             TreeViewTurboSelection.DocktoTurboMainPanel = new TreeViewTurboSelectionHolsetCalibration { TopLevel = false};
             TreeViewTurboSelection.Alt_TurboSelectionMainPanel.Controls.Add(TreeViewTurboSelection.DocktoTurboMainPanel);
             TreeViewTurboSelection.DocktoTurboMainPanel.Dock = DockStyle.Fill;
@@ -436,7 +436,7 @@ namespace CalroNia
                     "Holset Manual Calibration",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
             {
-                TreeViewTurboSelection.DocktoTurboMainPanel.Hide();
+                TreeViewTurboSelection.DocktoTurboMainPanel.Close();
                 TreeViewTurboSelection.DocktoTurboMainPanel = new TreeViewTurboSelectionHolsetCalibrationManual { TopLevel = false };
                 TreeViewTurboSelection.Alt_TurboSelectionMainPanel.Controls.Add(TreeViewTurboSelection.DocktoTurboMainPanel);
                 TreeViewTurboSelection.DocktoTurboMainPanel.Dock = DockStyle.Fill;

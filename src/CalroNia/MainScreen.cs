@@ -238,12 +238,11 @@ namespace CalroNia
         
 
 
+            Control.CheckForIllegalCrossThreadCalls = false;
             VGTStatus_Thread.Start();                               // VGT Status  
 
 
             #region Font Style
-
-            Control.CheckForIllegalCrossThreadCalls = false;
 
             // Follows the system icon-title font. The handler must be removed on close because
             // SystemEvents is static and would otherwise keep a reference to this form.
@@ -424,6 +423,10 @@ namespace CalroNia
             VGTStatusbox.BackColor = Color.Red;
 
             FirmwareVersionLabel.Text = "Firmware Version: USB Error, System Disconnected";
+
+            Banshee.nModbus4.NModBus.BansheeConnected = false;
+            FTDISerialPort.Close();
+            ConnectButton.Enabled = true;
 
 
             ftdiCOMPort = null;
@@ -989,6 +992,9 @@ namespace CalroNia
             BackgroundWorker worker = sender as BackgroundWorker;
 
             Boolean CheckDeviceID = true;
+            // The poll and status threads start once per worker run, on the first pass that finds
+            // the port open.
+            Boolean PollThreadsStarted = false;
 
 
             while (!worker.CancellationPending)
@@ -1036,14 +1042,18 @@ namespace CalroNia
 
                     if (FTDISerialPort.IsOpen == true)
                     {
-                        // Pull Modbus Data From Micro
-                        pull_modbus = new Thread(Banshee.nModbus4.NModBus.Pull_Modbus);
-                        pull_modbus.Start();
+                        if (PollThreadsStarted == false)
+                        {
+                            // Pull Modbus Data From Micro
+                            pull_modbus = new Thread(Banshee.nModbus4.NModBus.Pull_Modbus);
+                            pull_modbus.Start();
 
 
-                        // Main Status Box Update
-                        UIStatusboxthread = new Thread(Banshee.UIControls.UIStatusboxUpdate.UIUpdateThread);
-                        UIStatusboxthread.Start();
+                            // Main Status Box Update
+                            UIStatusboxthread = new Thread(Banshee.UIControls.UIStatusboxUpdate.UIUpdateThread);
+                            UIStatusboxthread.Start();
+                            PollThreadsStarted = true;
+                        }
 
 
 

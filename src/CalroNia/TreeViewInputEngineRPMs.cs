@@ -152,69 +152,73 @@ namespace CalroNia
         {
             while (MainScreen.node.Text == "Engine Speed (RPMs)")
             {
-                // A Win32Exception re-enters this method recursively on the same thread. Any other
-                // exception disposes the form.
+                // A Win32Exception starts the next pass. Any other exception disposes the form and
+                // ends the thread.
                 try
                 {
-                    RPMtextBox.Text = Convert.ToString(NModBus.ModbusEngineRPM);
-
-                    switch (VehicleSelectioncomboBox.Text)
+                    // The controls are read and set on the UI thread.
+                    Invoke((MethodInvoker)delegate
                     {
-                        case "1993 - 1998 Dodge 5.9 Crank Sensor":
-                            
-                            Input_6_PPR.Enabled = false;
-                            Input_6_UpDownR.Enabled = false;
-                            Input_6_HighLow.Enabled = false;
-                            NModBus.Modbus_Vehicle_ENG_SPD_Sel = 1;
-                            break;
+                        RPMtextBox.Text = Convert.ToString(NModBus.ModbusEngineRPM);
 
-                        case "1999 - 2002 Dodge 5.9 CAM Sensor":
+                        switch (VehicleSelectioncomboBox.Text)
+                        {
+                            case "1993 - 1998 Dodge 5.9 Crank Sensor":
                             
-                            Input_6_PPR.Enabled = false;
-                            Input_6_UpDownR.Enabled = false;
-                            Input_6_HighLow.Enabled = false;
-                            NModBus.Modbus_Vehicle_ENG_SPD_Sel = 2;
-                            break;
-                        case "1998.5 - 2000 Dodge 5.9 Crank Sensor":
+                                Input_6_PPR.Enabled = false;
+                                Input_6_UpDownR.Enabled = false;
+                                Input_6_HighLow.Enabled = false;
+                                NModBus.Modbus_Vehicle_ENG_SPD_Sel = 1;
+                                break;
+
+                            case "1999 - 2002 Dodge 5.9 CAM Sensor":
                             
-                            Input_6_PPR.Enabled = false;
-                            Input_6_UpDownR.Enabled = false;
-                            Input_6_HighLow.Enabled = false;
-                            NModBus.Modbus_Vehicle_ENG_SPD_Sel = 3;
-                            break;
-                        case "2003 - 2007.5 Dodge 5.9 Crank Sensor":
+                                Input_6_PPR.Enabled = false;
+                                Input_6_UpDownR.Enabled = false;
+                                Input_6_HighLow.Enabled = false;
+                                NModBus.Modbus_Vehicle_ENG_SPD_Sel = 2;
+                                break;
+                            case "1998.5 - 2000 Dodge 5.9 Crank Sensor":
                             
-                            Input_6_PPR.Enabled = false;
-                            Input_6_UpDownR.Enabled = false;
-                            Input_6_HighLow.Enabled = false;
-                            NModBus.Modbus_Vehicle_ENG_SPD_Sel = 4;
-                            break;
-                        case "2003 - 2007.5 Dodge 5.9 CAM Sensor":
-                            // Only this selection waits an extra 50 ms, so its pass takes about 90
-                            // ms instead of 40 ms.
-                            Thread.Sleep(50);
-                            Input_6_PPR.Enabled = false;
-                            Input_6_UpDownR.Enabled = false;
-                            Input_6_HighLow.Enabled = false;
-                            NModBus.Modbus_Vehicle_ENG_SPD_Sel = 5;
-                            break;
-                        case "User Defined":
-                            // 255 matches the 0xFF case in Load.
-                            NModBus.Modbus_Vehicle_ENG_SPD_Sel = 255;
-                            Input_6_PPR.Enabled = true;
-                            Input_6_UpDownR.Enabled = true;
-                            Input_6_HighLow.Enabled = true;
-                            // In User Defined mode the controls are the source of truth and are
-                            // copied into NModBus on every pass.
-                            NModBus.Modbus_Banshee_Input_6_PPR = Convert.ToUInt16(Input_6_PPR.Value);
-                            NModBus.Modbus_Banshee_Input_6_UpDownR = Convert.ToUInt16(Input_6_UpDownR.SelectedIndex);
-                            NModBus.Modbus_Banshee_Input_6_HighLow = Convert.ToUInt16(Input_6_HighLow.SelectedIndex);
-                            break;
-                    }
+                                Input_6_PPR.Enabled = false;
+                                Input_6_UpDownR.Enabled = false;
+                                Input_6_HighLow.Enabled = false;
+                                NModBus.Modbus_Vehicle_ENG_SPD_Sel = 3;
+                                break;
+                            case "2003 - 2007.5 Dodge 5.9 Crank Sensor":
+                            
+                                Input_6_PPR.Enabled = false;
+                                Input_6_UpDownR.Enabled = false;
+                                Input_6_HighLow.Enabled = false;
+                                NModBus.Modbus_Vehicle_ENG_SPD_Sel = 4;
+                                break;
+                            case "2003 - 2007.5 Dodge 5.9 CAM Sensor":
+                                // Only this selection waits an extra 50 ms, so its pass takes
+                                // about 90 ms instead of 40 ms.
+                                Thread.Sleep(50);
+                                Input_6_PPR.Enabled = false;
+                                Input_6_UpDownR.Enabled = false;
+                                Input_6_HighLow.Enabled = false;
+                                NModBus.Modbus_Vehicle_ENG_SPD_Sel = 5;
+                                break;
+                            case "User Defined":
+                                // 255 matches the 0xFF case in Load.
+                                NModBus.Modbus_Vehicle_ENG_SPD_Sel = 255;
+                                Input_6_PPR.Enabled = true;
+                                Input_6_UpDownR.Enabled = true;
+                                Input_6_HighLow.Enabled = true;
+                                // In User Defined mode the controls are the source of truth and
+                                // are copied into NModBus on every pass.
+                                NModBus.Modbus_Banshee_Input_6_PPR = Convert.ToUInt16(Input_6_PPR.Value);
+                                NModBus.Modbus_Banshee_Input_6_UpDownR = Convert.ToUInt16(Input_6_UpDownR.SelectedIndex);
+                                NModBus.Modbus_Banshee_Input_6_HighLow = Convert.ToUInt16(Input_6_HighLow.SelectedIndex);
+                                break;
+                        }
+                    });
                     Thread.Sleep(40);
                 }
-                catch (Win32Exception) { EngineRPMThread(); }
-                catch ( Exception) { Dispose(); }
+                catch (Win32Exception) { continue; }
+                catch ( Exception) { Dispose(); return; }
             }
         }
 
@@ -247,9 +251,11 @@ namespace CalroNia
                 {
                     components.Dispose();
                 }
+                // Also reached when the polling thread disposes the form without a close.
+                SystemEvents.UserPreferenceChanged -= this.SystemEvents_UserPreferenceChanged;
                 base.Dispose(disposing);
             }
-            catch (Exception) { Dispose(); }
+            catch (Exception) { }
         }
 
         #region Windows Form Designer generated code
@@ -345,7 +351,7 @@ namespace CalroNia
             this.Input_6_PPR.Font = new System.Drawing.Font("Arial Narrow", 15.75F, System.Drawing.FontStyle.Bold);
             this.Input_6_PPR.Location = new System.Drawing.Point(229, 92);
             this.Input_6_PPR.Maximum = new decimal(new int[] {
-            600000,
+            255,
             0,
             0,
             0});

@@ -21,8 +21,8 @@ namespace CalroNia
 
         /// <summary>
         /// Static, so every instance shares it. It holds the form currently docked in Exhuastpanel.
-        /// It must be assigned before SelectedIndexChanged fires, because every case calls Hide on
-        /// it.
+        /// It must be assigned before SelectedIndexChanged fires, because every case calls Close
+        /// on it.
         /// </summary>
         public static Form DocktoExhuastPPanel;
 
@@ -37,8 +37,8 @@ namespace CalroNia
 
         /// <summary>
         /// Maps the list text to a selector: 1 to 7 in list order, and 9 for SOLROTIA. Text not
-        /// listed leaves both the selector and the panel unchanged. The previous child is only
-        /// hidden and stays in the panel's control collection.
+        /// listed leaves both the selector and the panel unchanged. The previous child is closed,
+        /// which disposes it and takes it out of the panel's control collection.
         /// </summary>
         private void ExhuastSensorComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -48,7 +48,7 @@ namespace CalroNia
                  case "15 PSIg (Gauge)":
                      Banshee.nModbus4.NModBus.Modbus_Banshee_Exhuast_Sensor_Sel = 1;
 
-                     DocktoExhuastPPanel.Hide();
+                     DocktoExhuastPPanel.Close();
                      // TopLevel must be false before a Form can be added as a child control.
                      DocktoExhuastPPanel = new TreeViewInputMAP_15PSIG() { TopLevel = false };
                      Exhuastpanel.Controls.Add(DocktoExhuastPPanel);
@@ -59,7 +59,7 @@ namespace CalroNia
                  case "30 PSIg (Gauge)":
                      Banshee.nModbus4.NModBus.Modbus_Banshee_Exhuast_Sensor_Sel = 2;
 
-                     DocktoExhuastPPanel.Hide();
+                     DocktoExhuastPPanel.Close();
                      DocktoExhuastPPanel = new TreeViewInputMAP_30PSIG() { TopLevel = false };
                      Exhuastpanel.Controls.Add(DocktoExhuastPPanel);
                      DocktoExhuastPPanel.Dock = DockStyle.Fill;
@@ -69,7 +69,7 @@ namespace CalroNia
                  case "50 PSIg (Gauge)":
                      Banshee.nModbus4.NModBus.Modbus_Banshee_Exhuast_Sensor_Sel = 3;
 
-                     DocktoExhuastPPanel.Hide();
+                     DocktoExhuastPPanel.Close();
                      DocktoExhuastPPanel = new TreeViewInputMAP_50PSIG() { TopLevel = false };
                      Exhuastpanel.Controls.Add(DocktoExhuastPPanel);
                      DocktoExhuastPPanel.Dock = DockStyle.Fill;
@@ -78,7 +78,7 @@ namespace CalroNia
                  case "60 PSIg (Gauge)":
                      Banshee.nModbus4.NModBus.Modbus_Banshee_Exhuast_Sensor_Sel = 4;
 
-                     DocktoExhuastPPanel.Hide();
+                     DocktoExhuastPPanel.Close();
                      DocktoExhuastPPanel = new TreeViewInputMAP_60PSIG() { TopLevel = false };
                      Exhuastpanel.Controls.Add(DocktoExhuastPPanel);
                      DocktoExhuastPPanel.Dock = DockStyle.Fill;
@@ -87,7 +87,7 @@ namespace CalroNia
                  case "75 PSIg (Gauge)":
                      Banshee.nModbus4.NModBus.Modbus_Banshee_Exhuast_Sensor_Sel = 5;
 
-                     DocktoExhuastPPanel.Hide();
+                     DocktoExhuastPPanel.Close();
                      DocktoExhuastPPanel = new TreeViewInputMAP_75PSIG() { TopLevel = false };
                      Exhuastpanel.Controls.Add(DocktoExhuastPPanel);
                      DocktoExhuastPPanel.Dock = DockStyle.Fill;
@@ -96,7 +96,7 @@ namespace CalroNia
                      case "100 PSIg (Gauge)":
                      Banshee.nModbus4.NModBus.Modbus_Banshee_Exhuast_Sensor_Sel = 6;
 
-                     DocktoExhuastPPanel.Hide();
+                     DocktoExhuastPPanel.Close();
                      DocktoExhuastPPanel = new TreeViewInputMAP_100PSIG() { TopLevel = false };
                      Exhuastpanel.Controls.Add(DocktoExhuastPPanel);
                      DocktoExhuastPPanel.Dock = DockStyle.Fill;
@@ -105,7 +105,7 @@ namespace CalroNia
                  case "150 PSIg (Gauge)":
                      Banshee.nModbus4.NModBus.Modbus_Banshee_Exhuast_Sensor_Sel = 7;
 
-                     DocktoExhuastPPanel.Hide();
+                     DocktoExhuastPPanel.Close();
                      DocktoExhuastPPanel = new TreeViewInputMAP_150PSIG() { TopLevel = false };
                      Exhuastpanel.Controls.Add(DocktoExhuastPPanel);
                      DocktoExhuastPPanel.Dock = DockStyle.Fill;
@@ -115,7 +115,7 @@ namespace CalroNia
                  case "SOLROTIA 100 PSIg (Gauge)":
                      Banshee.nModbus4.NModBus.Modbus_Banshee_Exhuast_Sensor_Sel = 9;
 
-                     DocktoExhuastPPanel.Hide();
+                     DocktoExhuastPPanel.Close();
                      DocktoExhuastPPanel = new TreeViewInputMAP_100PSIG_SOLROTIA() { TopLevel = false };
                      Exhuastpanel.Controls.Add(DocktoExhuastPPanel);
                      DocktoExhuastPPanel.Dock = DockStyle.Fill;

@@ -41,7 +41,7 @@ namespace CalroNia
                 case "15 PSIg (Gauge)":
                     NModBus.ModbusBoostSensorvalue = 1;
                     NModBus.MAP_Sensor_Max = 15;
-                    DocktoMAPPanel.Hide();
+                    DocktoMAPPanel.Close();
                     DocktoMAPPanel = new TreeViewInputMAP_15PSIG { TopLevel = false };
                     MAPpanel.Controls.Add(DocktoMAPPanel);
                     DocktoMAPPanel.Dock = DockStyle.Fill;
@@ -50,7 +50,7 @@ namespace CalroNia
                 case "30 PSIg (Gauge)":
                     NModBus.ModbusBoostSensorvalue = 2;
                     NModBus.MAP_Sensor_Max = 30;
-                    DocktoMAPPanel.Hide();
+                    DocktoMAPPanel.Close();
                     DocktoMAPPanel = new TreeViewInputMAP_30PSIG { TopLevel = false };
                     MAPpanel.Controls.Add(DocktoMAPPanel);
                     DocktoMAPPanel.Dock = DockStyle.Fill;
@@ -59,7 +59,7 @@ namespace CalroNia
                 case "50 PSIg (Gauge)":
                     NModBus.ModbusBoostSensorvalue = 3;
                     NModBus.MAP_Sensor_Max = 50;
-                    DocktoMAPPanel.Hide();
+                    DocktoMAPPanel.Close();
                     DocktoMAPPanel = new TreeViewInputMAP_50PSIG { TopLevel = false };
                     MAPpanel.Controls.Add(DocktoMAPPanel);
                     DocktoMAPPanel.Dock = DockStyle.Fill;
@@ -68,7 +68,7 @@ namespace CalroNia
                 case "60 PSIg (Gauge)":
                     NModBus.ModbusBoostSensorvalue = 4;
                     NModBus.MAP_Sensor_Max = 60;
-                    DocktoMAPPanel.Hide();
+                    DocktoMAPPanel.Close();
                     DocktoMAPPanel = new TreeViewInputMAP_60PSIG { TopLevel = false };
                     MAPpanel.Controls.Add(DocktoMAPPanel);
                     DocktoMAPPanel.Dock = DockStyle.Fill;
@@ -77,7 +77,7 @@ namespace CalroNia
                 case "75 PSIg (Gauge)":
                     NModBus.ModbusBoostSensorvalue = 5;
                     NModBus.MAP_Sensor_Max = 75;
-                    DocktoMAPPanel.Hide();
+                    DocktoMAPPanel.Close();
                     DocktoMAPPanel = new TreeViewInputMAP_75PSIG { TopLevel = false };
                     MAPpanel.Controls.Add(DocktoMAPPanel);
                     DocktoMAPPanel.Dock = DockStyle.Fill;
@@ -86,7 +86,7 @@ namespace CalroNia
                 case "100 PSIg (Gauge)":
                     NModBus.ModbusBoostSensorvalue = 6;
                     NModBus.MAP_Sensor_Max = 100;
-                    DocktoMAPPanel.Hide();
+                    DocktoMAPPanel.Close();
                     DocktoMAPPanel = new TreeViewInputMAP_100PSIG { TopLevel = false };
                     MAPpanel.Controls.Add(DocktoMAPPanel);
                     DocktoMAPPanel.Dock = DockStyle.Fill;
@@ -95,7 +95,7 @@ namespace CalroNia
                 case "150 PSIg (Gauge)":
                     NModBus.ModbusBoostSensorvalue = 7;
                     NModBus.MAP_Sensor_Max = 150;
-                    DocktoMAPPanel.Hide();
+                    DocktoMAPPanel.Close();
                     DocktoMAPPanel = new TreeViewInputMAP_150PSIG { TopLevel = false };
                     MAPpanel.Controls.Add(DocktoMAPPanel);
                     DocktoMAPPanel.Dock = DockStyle.Fill;
@@ -104,7 +104,7 @@ namespace CalroNia
                 case "SOLROTIA 100 PSIg (Gauge)":
                     NModBus.ModbusBoostSensorvalue = 8;
                     NModBus.MAP_Sensor_Max = 100;
-                    DocktoMAPPanel.Hide();
+                    DocktoMAPPanel.Close();
                     DocktoMAPPanel = new TreeViewInputMAP_100PSIG_SOLROTIA { TopLevel = false };
                     MAPpanel.Controls.Add(DocktoMAPPanel);
                     DocktoMAPPanel.Dock = DockStyle.Fill;

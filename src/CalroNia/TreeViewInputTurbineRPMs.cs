@@ -80,31 +80,35 @@ namespace CalroNia
             {
                 try
                 {
-                    // The shown speed is ten times the shared value; a stored 9500 displays as
-                    // 95000.
-                    RPMtextBox.Text = Convert.ToString(Banshee.nModbus4.NModBus.ModbusTurbineRPM * 10u);
-
-                    // Each pass pushes the turbo choice to the shared values. In User Defined mode
-                    // the three inputs overwrite the shared settings every pass; Holset mode locks
-                    // them and leaves the shared settings untouched.
-                    switch (TurboSelectioncomboBox.Text)
+                    // The controls are read and set on the UI thread.
+                    Invoke((MethodInvoker)delegate
                     {
-                        case "Holset VGT Series":
-                            Banshee.nModbus4.NModBus.Modbus_Turbine_Speed_Sel = 1;
-                            Input_5_PPR.Enabled = false;
-                            Input_5_UpDownR.Enabled = false;
-                            Input_5_HighLow.Enabled = false;
-                            break;
-                        case "User Defined":
-                            Banshee.nModbus4.NModBus.Modbus_Turbine_Speed_Sel = 255;
-                            Input_5_PPR.Enabled = true;
-                            Input_5_UpDownR.Enabled = true;
-                            Input_5_HighLow.Enabled = true;
-                            Banshee.nModbus4.NModBus.Modbus_Banshee_Input_5_PPR = Convert.ToUInt16(Input_5_PPR.Value);
-                            Banshee.nModbus4.NModBus.Modbus_Banshee_Input_5_UpDownR = Convert.ToUInt16(Input_5_UpDownR.SelectedIndex);
-                            Banshee.nModbus4.NModBus.Modbus_Banshee_Input_5_HighLow = Convert.ToUInt16(Input_5_HighLow.SelectedIndex);
-                            break;
-                    }
+                        // The shown speed is ten times the shared value; a stored 9500 displays as
+                        // 95000.
+                        RPMtextBox.Text = Convert.ToString(Banshee.nModbus4.NModBus.ModbusTurbineRPM * 10u);
+
+                        // Each pass pushes the turbo choice to the shared values. In User Defined
+                        // mode the three inputs overwrite the shared settings every pass; Holset
+                        // mode locks them and leaves the shared settings untouched.
+                        switch (TurboSelectioncomboBox.Text)
+                        {
+                            case "Holset VGT Series":
+                                Banshee.nModbus4.NModBus.Modbus_Turbine_Speed_Sel = 1;
+                                Input_5_PPR.Enabled = false;
+                                Input_5_UpDownR.Enabled = false;
+                                Input_5_HighLow.Enabled = false;
+                                break;
+                            case "User Defined":
+                                Banshee.nModbus4.NModBus.Modbus_Turbine_Speed_Sel = 255;
+                                Input_5_PPR.Enabled = true;
+                                Input_5_UpDownR.Enabled = true;
+                                Input_5_HighLow.Enabled = true;
+                                Banshee.nModbus4.NModBus.Modbus_Banshee_Input_5_PPR = Convert.ToUInt16(Input_5_PPR.Value);
+                                Banshee.nModbus4.NModBus.Modbus_Banshee_Input_5_UpDownR = Convert.ToUInt16(Input_5_UpDownR.SelectedIndex);
+                                Banshee.nModbus4.NModBus.Modbus_Banshee_Input_5_HighLow = Convert.ToUInt16(Input_5_HighLow.SelectedIndex);
+                                break;
+                        }
+                    });
 
                     // A 40 ms pause gives about 25 refreshes per second.
                     Thread.Sleep(40);
@@ -112,6 +116,7 @@ namespace CalroNia
                 catch (Win32Exception)
                 {
                     Dispose();
+                    return;
                 }
                 catch (Exception)
                 {
@@ -121,6 +126,7 @@ namespace CalroNia
                     Input_5_UpDownR.SelectedIndex = 0;
                     Input_5_HighLow.SelectedIndex = 0;
                     Dispose();
+                    return;
                 }
             }
 
@@ -243,7 +249,7 @@ namespace CalroNia
             this.Input_5_PPR.Font = new System.Drawing.Font("Arial Narrow", 15.75F, System.Drawing.FontStyle.Bold);
             this.Input_5_PPR.Location = new System.Drawing.Point(229, 92);
             this.Input_5_PPR.Maximum = new decimal(new int[] {
-            600000,
+            255,
             0,
             0,
             0});

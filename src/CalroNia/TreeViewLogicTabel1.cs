@@ -210,9 +210,9 @@ namespace CalroNia
             if (NModBus.Modbus_Table1_Boost_PSI_10 == 0)
             {
                 // Reset_DefaultTable fills the boxes, writes the registers and starts its own
-                // render. With mode 0 it does nothing, so the boxes keep their designer text.
-                var reset_DefaultTable = new Thread(Reset_DefaultTable);
-                reset_DefaultTable.Start();
+                // render. With mode 0 it does nothing, so the boxes keep their designer text. It
+                // runs here, before the enable switch below starts Enable_Table.
+                Reset_DefaultTable();
             }
             else
             {
@@ -311,6 +311,8 @@ namespace CalroNia
         /// </summary>
         private void Table1_Boost_Validated(object sender, EventArgs e)
         {
+            // The key filter lets group separators in; they are dropped before the box is read.
+            ((TextBox)sender).Text = ((TextBox)sender).Text.Replace(numberFormatInfo.NumberGroupSeparator, "");
             // An emptied box gets its last stored register value back. An entry restored this way
             // skips the rising check for that step.
             if (Table1_Boost1.Text == "")
@@ -469,7 +471,7 @@ namespace CalroNia
                 Table1_Boost10.Text = Convert.ToString(BoostSensorvalue);
             }
 
-            NModBus.Modbus_Table1_Boost_PSI_1 = 0;
+            NModBus.Modbus_Table1_Boost_PSI_1 = Convert.ToUInt16(Table1_Boost1.Text);
             NModBus.Modbus_Table1_Boost_PSI_2 = Convert.ToUInt16(Table1_Boost2.Text);
             NModBus.Modbus_Table1_Boost_PSI_3 = Convert.ToUInt16(Table1_Boost3.Text);
             NModBus.Modbus_Table1_Boost_PSI_4 = Convert.ToUInt16(Table1_Boost4.Text);
@@ -1092,7 +1094,7 @@ namespace CalroNia
                     // If the turbine box was unchecked, this raises its handler, which sets mode 2
                     // and renders again.
                     EnableTurbinecheckBox.CheckState = CheckState.Checked;
-                    Table1_Boost1.ReadOnly = true;
+                    Table1_Boost1.ReadOnly = false;
                     Table1_Boost1.BackColor = SystemColors.Window;
                     Table1_Boost1.Cursor = Cursors.IBeam;
                     Table1_Boost2.Enabled = true;
@@ -1216,26 +1218,28 @@ namespace CalroNia
                     break;
 
                 case 2:
+                    // Turbine-mode defaults run from 20 to 110 (x1000 RPM) against vane positions
+                    // of 20 to 100 percent. Both columns rise and stay under their caps.
                     Table1_Boost1.Text = "20";
                     Table1_Boost2.Text = "30";
                     Table1_Boost3.Text = "40";
                     Table1_Boost4.Text = "50";
                     Table1_Boost5.Text = "60";
-                    Table1_Boost6.Text = "25";
-                    Table1_Boost7.Text = "30";
-                    Table1_Boost8.Text = "35";
-                    Table1_Boost9.Text = "45";
-                    Table1_Boost10.Text = "50";
+                    Table1_Boost6.Text = "70";
+                    Table1_Boost7.Text = "80";
+                    Table1_Boost8.Text = "90";
+                    Table1_Boost9.Text = "100";
+                    Table1_Boost10.Text = "110";
                     Table1_VGT1.Text = "20";
                     Table1_VGT2.Text = "50";
                     Table1_VGT3.Text = "60";
                     Table1_VGT4.Text = "70";
                     Table1_VGT5.Text = "80";
                     Table1_VGT6.Text = "90";
-                    Table1_VGT7.Text = "100";
-                    Table1_VGT8.Text = "110";
-                    Table1_VGT9.Text = "120";
-                    Table1_VGT10.Text = "130";
+                    Table1_VGT7.Text = "94";
+                    Table1_VGT8.Text = "96";
+                    Table1_VGT9.Text = "98";
+                    Table1_VGT10.Text = "100";
 
                     NModBus.Modbus_Table1_Boost_PSI_1 = Convert.ToUInt16(Table1_Boost1.Text);
                     NModBus.Modbus_Table1_Boost_PSI_2 = Convert.ToUInt16(Table1_Boost2.Text);

@@ -57,11 +57,10 @@ namespace CalroNia
                         DocktoGaugePanel.Dock = DockStyle.Fill;
                         // An added child form stays invisible until it is shown.
                         DocktoGaugePanel.Show();
-                        // SelectedIndex is set only after DocktoGaugePanel holds the new gauge,
-                        // because changing it from -1 raises
-                        // GaugeSelectionComboBox_SelectedIndexChanged, which calls Hide on that
-                        // field first. That handler then docks a second gauge of the same range
-                        // and starts SelectOutputThread, so a stored 0 is written back as 1.
+                        // Changing SelectedIndex from -1 raises
+                        // GaugeSelectionComboBox_SelectedIndexChanged, which closes that gauge,
+                        // docks another of the same range and runs SelectOutputThread, so a stored
+                        // 0 is written back as 1.
                         GaugeSelectionComboBox.SelectedIndex = 0;
                         break;
                     case 2:
@@ -356,20 +355,16 @@ namespace CalroNia
         /// </summary>
         private void GaugeSelectionComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The subselection is written on a separate thread started before the gauge swap
-            // below. Nothing waits for it, so that write is not ordered against the swap. The
-            // thread reads SelectedIndex when it runs, not when it is started.
-            System.Threading.Thread Selector_thread = new System.Threading.Thread(SelectOutputThread);
-            Selector_thread.Start();
+            // The subselection is written on this thread before the gauge swap below.
+            SelectOutputThread();
             if (MainScreen.Output1_selected == true)
             {
                 switch (GaugeSelectionComboBox.SelectedIndex)
                 {
                     case 0:
-                        // DocktoGaugePanel must already hold a form here, because Hide is called
-                        // on it before the new gauge is assigned. If it is null, this call throws
-                        // NullReferenceException.
-                        DocktoGaugePanel.Hide();
+                        // The gauge DocktoGaugePanel holds, if any, is closed before the new one
+                        // is assigned.
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput15PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -378,7 +373,7 @@ namespace CalroNia
                       break;
 
                     case 1:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput30PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -387,7 +382,7 @@ namespace CalroNia
                         break;
 
                     case 2:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput50PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -396,7 +391,7 @@ namespace CalroNia
                         break;
 
                     case 3:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput60PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -405,7 +400,7 @@ namespace CalroNia
                         break;
 
                     case 4:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput75PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -414,7 +409,7 @@ namespace CalroNia
                         break;
 
                     case 5:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput100PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -423,7 +418,7 @@ namespace CalroNia
                         break;
 
                     case 6:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput145PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -432,7 +427,7 @@ namespace CalroNia
                         break;
 
                     case 7:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput150PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -447,7 +442,7 @@ namespace CalroNia
                 switch (GaugeSelectionComboBox.SelectedIndex)
                 {
                     case 0:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput15PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -456,7 +451,7 @@ namespace CalroNia
                         break;
 
                     case 1:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput30PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -465,7 +460,7 @@ namespace CalroNia
                         break;
 
                     case 2:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput50PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -474,7 +469,7 @@ namespace CalroNia
                         break;
 
                     case 3:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput60PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -483,7 +478,7 @@ namespace CalroNia
                         break;
 
                     case 4:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput75PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -492,7 +487,7 @@ namespace CalroNia
                         break;
 
                     case 5:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput100PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -501,7 +496,7 @@ namespace CalroNia
                         break;
 
                     case 6:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput145PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -510,7 +505,7 @@ namespace CalroNia
                         break;
 
                     case 7:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput150PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -525,7 +520,7 @@ namespace CalroNia
                 switch (GaugeSelectionComboBox.SelectedIndex)
                 {
                     case 0:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput15PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -534,7 +529,7 @@ namespace CalroNia
                         break;
 
                     case 1:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput30PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -543,7 +538,7 @@ namespace CalroNia
                         break;
 
                     case 2:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput50PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -552,7 +547,7 @@ namespace CalroNia
                         break;
 
                     case 3:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput60PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -561,7 +556,7 @@ namespace CalroNia
                         break;
 
                     case 4:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput75PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -570,7 +565,7 @@ namespace CalroNia
                         break;
 
                     case 5:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput100PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -579,7 +574,7 @@ namespace CalroNia
                         break;
 
                     case 6:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput145PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -588,7 +583,7 @@ namespace CalroNia
                         break;
 
                     case 7:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput150PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -603,7 +598,7 @@ namespace CalroNia
                 switch (GaugeSelectionComboBox.SelectedIndex)
                 {
                     case 0:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput15PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -612,7 +607,7 @@ namespace CalroNia
                         break;
 
                     case 1:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput30PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -621,7 +616,7 @@ namespace CalroNia
                         break;
 
                     case 2:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput50PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -630,7 +625,7 @@ namespace CalroNia
                         break;
 
                     case 3:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput60PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -639,7 +634,7 @@ namespace CalroNia
                         break;
 
                     case 4:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput75PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -648,7 +643,7 @@ namespace CalroNia
                         break;
 
                     case 5:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput100PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -657,7 +652,7 @@ namespace CalroNia
                         break;
 
                     case 6:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput145PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -666,7 +661,7 @@ namespace CalroNia
                         break;
 
                     case 7:
-                        DocktoGaugePanel.Hide();
+                        DocktoGaugePanel?.Close();
                         DocktoGaugePanel = new TreeViewOutput150PSIg();
                         DocktoGaugePanel.TopLevel = false;
                         Gaugepanel.Controls.Add(DocktoGaugePanel);
@@ -679,8 +674,8 @@ namespace CalroNia
         /// <summary>
         /// Turns the combo index into the stored subselection as value = index + 1. For example,
         /// index 0 (15 PSI) stores 1 and index 6 (145 PSI) stores 7, which Load maps back to the
-        /// same index. This method never stores 0. It runs on the thread started in
-        /// GaugeSelectionComboBox_SelectedIndexChanged.
+        /// same index. This method never stores 0. GaugeSelectionComboBox_SelectedIndexChanged
+        /// calls it.
         /// </summary>
         private void SelectOutputThread()
         {

@@ -10,8 +10,7 @@ namespace CalroNia
         /// <summary>
         /// Holds the gauge form currently docked in Gaugepanel. It is static, so every instance of
         /// this panel shares it, and it always refers to the gauge created last by any of them. The
-        /// change handler hides whatever it refers to, so it must be assigned before
-        /// GaugeSelectionComboBox.SelectedIndex is first set.
+        /// change handler closes whatever it refers to before docking the next gauge.
         /// </summary>
         public static Form DocktoGaugePanel;
 
@@ -68,11 +67,8 @@ namespace CalroNia
                             DocktoGaugePanel.Show();
                             // Setting the index raises SelectedIndexChanged because it moves off
                             // -1. The change handler then runs for this output. It writes index +
-                            // 1 as the subselection, hides the gauge docked just above, and docks
-                            // a new gauge of the same range. Loading therefore leaves two gauges
-                            // of that range in Gaugepanel, one of them hidden. DocktoGaugePanel
-                            // has to be assigned before this line, because the handler calls Hide
-                            // on it.
+                            // 1 as the subselection, closes the gauge docked just above, and docks
+                            // a new gauge of the same range in its place.
                             GaugeSelectionComboBox.SelectedIndex = 0;
                         }
                         break;
@@ -455,8 +451,8 @@ namespace CalroNia
             // CHANGE gauge if page is output 1
             if (MainScreen.Output1_selected == true)
             {
-                // DocktoGaugePanel must already hold a gauge before any case here runs, because
-                // every case calls Hide on it.
+                // Every case closes the gauge DocktoGaugePanel holds, if any, before docking the
+                // next one.
                 switch (GaugeSelectionComboBox.SelectedIndex)
                 {
                     // Index 0 stores 1, not 0, so a later load takes the case 1 path to the 15 PSI
@@ -467,13 +463,12 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output1_Subselection = 1;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
                             
                             // ADD 15PSI gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput15PSIg() { TopLevel = false };
-                            // The previous gauge was only hidden, not removed, so it stays in
-                            // Gaugepanel.Controls. Only the visible gauge takes part in Dock
-                            // layout, and DocktoGaugePanel now refers to the new one.
+                            // Closing disposed the previous gauge and took it out of
+                            // Gaugepanel.Controls, so only the new one is docked there.
                             Gaugepanel.Controls.Add(DocktoGaugePanel);
                             DocktoGaugePanel.Dock = DockStyle.Fill;
                             DocktoGaugePanel.Show();
@@ -485,7 +480,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output1_Subselection = 2;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput30PSIg() { TopLevel = false };
@@ -500,7 +495,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output1_Subselection = 3;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput50PSIg() { TopLevel = false };
@@ -515,7 +510,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output1_Subselection = 4;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput60PSIg() { TopLevel = false };
@@ -530,7 +525,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output1_Subselection = 5;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput75PSIg() { TopLevel = false };
@@ -545,7 +540,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output1_Subselection = 6;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput100PSIg() { TopLevel = false };
@@ -560,7 +555,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output1_Subselection = 7;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput145PSIg() { TopLevel = false };
@@ -577,7 +572,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output1_Subselection = 8;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput150PSIg() { TopLevel = false };
@@ -601,7 +596,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output2_Subselection = 1;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD 15PSI gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput15PSIg() { TopLevel = false };
@@ -616,7 +611,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output2_Subselection = 2;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput30PSIg() { TopLevel = false };
@@ -631,7 +626,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output2_Subselection = 3;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput50PSIg() { TopLevel = false };
@@ -646,7 +641,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output2_Subselection = 4;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput60PSIg() { TopLevel = false };
@@ -661,7 +656,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output2_Subselection = 5;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput75PSIg() { TopLevel = false };
@@ -676,7 +671,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output2_Subselection = 6;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput100PSIg() { TopLevel = false };
@@ -691,7 +686,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output2_Subselection = 7;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput145PSIg() { TopLevel = false };
@@ -706,7 +701,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output2_Subselection = 8;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput150PSIg() { TopLevel = false };
@@ -730,7 +725,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output3_Subselection = 1;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD 15PSI gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput15PSIg() { TopLevel = false };
@@ -745,7 +740,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output3_Subselection = 2;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput30PSIg() { TopLevel = false };
@@ -760,7 +755,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output3_Subselection = 3;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput50PSIg() { TopLevel = false };
@@ -775,7 +770,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output3_Subselection = 4;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput60PSIg() { TopLevel = false };
@@ -790,7 +785,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output3_Subselection = 5;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput75PSIg() { TopLevel = false };
@@ -805,7 +800,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output3_Subselection = 6;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput100PSIg() { TopLevel = false };
@@ -820,7 +815,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output3_Subselection = 7;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput145PSIg() { TopLevel = false };
@@ -835,7 +830,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output3_Subselection = 8;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput150PSIg() { TopLevel = false };
@@ -859,7 +854,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output4_Subselection = 1;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD 15PSI gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput15PSIg() { TopLevel = false };
@@ -874,7 +869,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output4_Subselection = 2;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput30PSIg() { TopLevel = false };
@@ -889,7 +884,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output4_Subselection = 3;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput50PSIg() { TopLevel = false };
@@ -904,7 +899,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output4_Subselection = 4;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput60PSIg() { TopLevel = false };
@@ -919,7 +914,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output4_Subselection = 5;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput75PSIg() { TopLevel = false };
@@ -934,7 +929,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output4_Subselection = 6;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput100PSIg() { TopLevel = false };
@@ -949,7 +944,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output4_Subselection = 7;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput145PSIg() { TopLevel = false };
@@ -964,7 +959,7 @@ namespace CalroNia
                             Banshee.nModbus4.NModBus.Modbus_Banshee_Output4_Subselection = 8;
 
                             // Remove the gauge
-                            DocktoGaugePanel.Hide();
+                            DocktoGaugePanel?.Close();
 
                             // ADD the gauge
                             TreeViewOutputExhuastGauge.DocktoGaugePanel = new CalroNia.TreeViewOutput150PSIg() { TopLevel = false };

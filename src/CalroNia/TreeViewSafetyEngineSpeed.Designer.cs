@@ -14,6 +14,8 @@ namespace CalroNia
                 this.components.Dispose();
             }
 
+            // Render disposes the form without a close, so FormClosing's removal may not run.
+            Microsoft.Win32.SystemEvents.UserPreferenceChanged -= this.SystemEvents_UserPreferenceChanged;
             base.Dispose(disposing);
         }
 

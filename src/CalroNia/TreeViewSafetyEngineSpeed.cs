@@ -71,8 +71,9 @@ namespace CalroNia
         /// </summary>
         private void Table2_EngineSpeed_Validated(object sender, EventArgs e)
         {
-            var engineSpeed = new Thread(this.EngineSpeedTable);
-            engineSpeed.Start();
+            // The key filter lets group separators in; they are dropped before the box is read.
+            ((TextBox)sender).Text = ((TextBox)sender).Text.Replace(this.numberFormatInfo.NumberGroupSeparator, "");
+            this.EngineSpeedTable();
         }
 
         /// <summary>
@@ -116,7 +117,7 @@ namespace CalroNia
             this.Table2_EngineSpeed8.Text = Convert.ToString(NModBus.Modbus_Table2_EngineSpeed_8);
             this.Table2_EngineSpeed9.Text = Convert.ToString(NModBus.Modbus_Table2_EngineSpeed_9);
             this.Table2_EngineSpeed10.Text = Convert.ToString(NModBus.Modbus_Table2_EngineSpeed_10);
-            this.Table2_VGT1.Text = Convert.ToString(NModBus.Modbus_Table1_VGT_CMD_1);
+            this.Table2_VGT1.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_1);
             this.Table2_VGT2.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_2);
             this.Table2_VGT3.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_3);
             this.Table2_VGT4.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_4);
@@ -128,8 +129,7 @@ namespace CalroNia
             this.Table2_VGT10.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_10);
             // Runs the ordering pass on the register values just loaded, so out-of-order register
             // contents are corrected and written back.
-            var engineSpeed = new Thread(this.EngineSpeedTable);
-            engineSpeed.Start();
+            this.EngineSpeedTable();
         }
 
         /// <summary>
@@ -282,8 +282,7 @@ namespace CalroNia
                 this.Table2_VGT10.Enabled = true;
                 // The position pass runs only while the table flag is 1. With the flag at 0, this
                 // method leaves the position registers as they are.
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (NModBus.Modbus_Table2_Enable == 0)
             {
@@ -305,15 +304,13 @@ namespace CalroNia
             if (this.Table2_VGT1.Text == "")
             {
                 this.Table2_VGT1.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_1);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
 
             if (this.Table2_VGT2.Text == "")
             {
                 this.Table2_VGT2.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_2);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (Convert.ToUInt16(this.Table2_VGT2.Text) <= Convert.ToUInt16(this.Table2_VGT1.Text))
             {
@@ -325,8 +322,7 @@ namespace CalroNia
             if (this.Table2_VGT3.Text == "")
             {
                 this.Table2_VGT3.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_3);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (Convert.ToUInt16(this.Table2_VGT3.Text) <= Convert.ToUInt16(this.Table2_VGT2.Text))
             {
@@ -336,8 +332,7 @@ namespace CalroNia
             if (this.Table2_VGT4.Text == "")
             {
                 this.Table2_VGT4.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_4);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (Convert.ToUInt16(this.Table2_VGT4.Text) <= Convert.ToUInt16(this.Table2_VGT3.Text))
             {
@@ -347,8 +342,7 @@ namespace CalroNia
             if (this.Table2_VGT5.Text == "")
             {
                 this.Table2_VGT5.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_5);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (Convert.ToUInt16(this.Table2_VGT5.Text) <= Convert.ToUInt16(this.Table2_VGT4.Text))
             {
@@ -358,8 +352,7 @@ namespace CalroNia
             if (this.Table2_VGT6.Text == "")
             {
                 this.Table2_VGT6.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_6);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (Convert.ToUInt16(this.Table2_VGT6.Text) <= Convert.ToUInt16(this.Table2_VGT5.Text))
             {
@@ -369,8 +362,7 @@ namespace CalroNia
             if (this.Table2_VGT7.Text == "")
             {
                 this.Table2_VGT7.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_7);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (Convert.ToUInt16(this.Table2_VGT7.Text) <= Convert.ToUInt16(this.Table2_VGT6.Text))
             {
@@ -380,8 +372,7 @@ namespace CalroNia
             if (this.Table2_VGT8.Text == "")
             {
                 this.Table2_VGT8.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_8);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (Convert.ToUInt16(this.Table2_VGT8.Text) <= Convert.ToUInt16(this.Table2_VGT7.Text))
             {
@@ -391,8 +382,7 @@ namespace CalroNia
             if (this.Table2_VGT9.Text == "")
             {
                 this.Table2_VGT9.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_9);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (Convert.ToUInt16(this.Table2_VGT9.Text) <= Convert.ToUInt16(this.Table2_VGT8.Text))
             {
@@ -402,8 +392,7 @@ namespace CalroNia
             if (this.Table2_VGT10.Text == "")
             {
                 this.Table2_VGT10.Text = Convert.ToString(NModBus.Modbus_Table2_VGT_CMD_10);
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (Convert.ToUInt16(this.Table2_VGT10.Text) <= Convert.ToUInt16(this.Table2_VGT9.Text))
             {
@@ -582,8 +571,7 @@ namespace CalroNia
                 this.Table2_VGT8.Enabled = true;
                 this.Table2_VGT9.Enabled = true;
                 this.Table2_VGT10.Enabled = true;
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
             else if (this.Enable_EngineTableCB.CheckState == CheckState.Unchecked)
             {
@@ -608,8 +596,7 @@ namespace CalroNia
                 this.Table2_VGT8.Enabled = false;
                 this.Table2_VGT9.Enabled = false;
                 this.Table2_VGT10.Enabled = false;
-                var vgtTable = new Thread(this.VGTTabel);
-                vgtTable.Start();
+                this.VGTTabel();
             }
         }
 

@@ -145,11 +145,11 @@ namespace CalroNia
         }
 
         /// <summary>
-        /// Same swap order as the Holset pages: hide, replace the reference, add, dock, show.
+        /// Same swap order as the Holset pages: close, replace the reference, add, dock, show.
         /// </summary>
         internal static void DockTurboPage(Form page)
         {
-            DocktoTurboMainPanel.Hide();
+            DocktoTurboMainPanel.Close();
             DocktoTurboMainPanel = page;
             DocktoTurboMainPanel.TopLevel = false;
             Alt_TurboSelectionMainPanel.Controls.Add(DocktoTurboMainPanel);

@@ -84,6 +84,12 @@ public class TreeViewTurboSelectionHeavyduty : Form
 
     public void UpdateMinTravel()
     {
+        // An empty or unreadable box gets the stored value back; group separators are dropped.
+        TextBox_MinTravel.Text =
+            ushort.TryParse(TextBox_MinTravel.Text, global::System.Globalization.NumberStyles.AllowThousands,
+                            numberFormatInfo, out var min)
+                ? Convert.ToString(min)
+                : Convert.ToString(NModBus.Modbus_TurbonatorMinSpan);
         if (Convert.ToUInt16(TextBox_MinTravel.Text) < 0)
         {
             TextBox_MinTravel.Text = "0";
@@ -93,7 +99,7 @@ public class TreeViewTurboSelectionHeavyduty : Form
             // Min is pulled down to stay at least ten below max, e.g. max 60 and min 55 give min
             // 50.
             TextBox_MinTravel.Text = Convert.ToString(Convert.ToUInt16(TextBox_MaxTravel.Text) - 10);
-            if (Convert.ToUInt16(TextBox_MinTravel.Text) < 0) TextBox_MinTravel.Text = "0";
+            if (Convert.ToInt32(TextBox_MinTravel.Text) < 0) TextBox_MinTravel.Text = "0";
         }
 
         // Written only after clamping, so the device value matches the box.
@@ -110,6 +116,11 @@ public class TreeViewTurboSelectionHeavyduty : Form
 
     public void UpdateMaxTravel()
     {
+        TextBox_MaxTravel.Text =
+            ushort.TryParse(TextBox_MaxTravel.Text, global::System.Globalization.NumberStyles.AllowThousands,
+                            numberFormatInfo, out var max)
+                ? Convert.ToString(max)
+                : Convert.ToString(NModBus.Modbus_TurbonatorMaxSpan);
         // Max is pushed up to at least min plus ten, then capped at 100. For example, min 95 and
         // max 97 give 105, which becomes 100.
         if (Convert.ToUInt16(TextBox_MaxTravel.Text) < Convert.ToUInt16(TextBox_MinTravel.Text) + 10)

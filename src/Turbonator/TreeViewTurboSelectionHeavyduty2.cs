@@ -132,6 +132,12 @@ public class TreeViewTurboSelectionHeavyduty2 : Form
 
     public void UpdateMinTravel()
     {
+        // An empty or unreadable box gets the stored value back; group separators are dropped.
+        TextBox_MinTravel.Text =
+            ushort.TryParse(TextBox_MinTravel.Text, global::System.Globalization.NumberStyles.AllowThousands,
+                            numberFormatInfo, out var min)
+                ? Convert.ToString(min)
+                : Convert.ToString(NModBus.Modbus_TurbonatorMinSpan);
         if (Convert.ToUInt16(TextBox_MinTravel.Text) < 0)
         {
             TextBox_MinTravel.Text = "0";
@@ -140,7 +146,7 @@ public class TreeViewTurboSelectionHeavyduty2 : Form
         {
             // Keeps min at least ten below max, e.g. max 60 and min 55 give 50.
             TextBox_MinTravel.Text = Convert.ToString(Convert.ToUInt16(TextBox_MaxTravel.Text) - 10);
-            if (Convert.ToUInt16(TextBox_MinTravel.Text) < 0) TextBox_MinTravel.Text = "0";
+            if (Convert.ToInt32(TextBox_MinTravel.Text) < 0) TextBox_MinTravel.Text = "0";
         }
 
         NModBus.Modbus_TurbonatorMinSpan = Convert.ToUInt16(TextBox_MinTravel.Text);
@@ -156,6 +162,11 @@ public class TreeViewTurboSelectionHeavyduty2 : Form
 
     public void UpdateMaxTravel()
     {
+        TextBox_MaxTravel.Text =
+            ushort.TryParse(TextBox_MaxTravel.Text, global::System.Globalization.NumberStyles.AllowThousands,
+                            numberFormatInfo, out var max)
+                ? Convert.ToString(max)
+                : Convert.ToString(NModBus.Modbus_TurbonatorMaxSpan);
         if (Convert.ToUInt16(TextBox_MaxTravel.Text) < Convert.ToUInt16(TextBox_MinTravel.Text) + 10)
         {
             // Keeps max at least ten above min and no higher than 100. For example, min 95 gives
