@@ -302,8 +302,8 @@ namespace CalroNia
         /// </summary>
         private void Close_Button_Click(object sender, EventArgs e)
         {
-            // Close the current screen before its static reference is replaced, or it can no longer
-            // be reached through that reference.
+            // Close the current screen before its static reference is replaced, or it can no
+            // longer be reached through that reference.
             TreeViewTurboSelection.DocktoTurboMainPanel.Close();
             TreeViewTurboSelection.DocktoTurboMainPanel = new TreeViewTurboSelectionHolsetLD { TopLevel = false };
             TreeViewTurboSelection.Alt_TurboSelectionMainPanel.Controls.Add(TreeViewTurboSelection.DocktoTurboMainPanel);

@@ -3,7 +3,6 @@ namespace CalroNia
     using System;
     using System.Drawing;
     using System.Linq;
-    using System.Threading;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
     using Banshee.nModbus4;
