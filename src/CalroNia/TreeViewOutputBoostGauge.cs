@@ -42,7 +42,7 @@ namespace CalroNia
                 // For example, a stored 6 selects index 5, the 100 PSI gauge. A stored 0 is shown
                 // as 15 PSI, like 1. Any other value matches no case, so no gauge is docked and
                 // the combo stays at index -1.
-                switch ((int)NModBus.Modbus_Banshee_Output1_Subselection)
+                switch (NModBus.Modbus_Banshee_Output1_Subselection)
                 {
                     case 0:
                     case 1:
@@ -124,7 +124,7 @@ namespace CalroNia
             else if (MainScreen.Output2_selected == true)
             {
                 // Same mapping as the Output 1 branch, read from Output 2's subselection.
-                switch ((int)NModBus.Modbus_Banshee_Output2_Subselection)
+                switch (NModBus.Modbus_Banshee_Output2_Subselection)
                 {
                     case 0:
                     case 1:
@@ -196,7 +196,7 @@ namespace CalroNia
             else if (MainScreen.Output3_selected == true)
             {
                 // Same mapping as the Output 1 branch, read from Output 3's subselection.
-                switch ((int)NModBus.Modbus_Banshee_Output3_Subselection)
+                switch (NModBus.Modbus_Banshee_Output3_Subselection)
                 {
                     case 0:
                     case 1:
@@ -268,7 +268,7 @@ namespace CalroNia
             else if (MainScreen.Output4_selected == true)
             {
                 // Same mapping as the Output 1 branch, read from Output 4's subselection.
-                switch ((int)NModBus.Modbus_Banshee_Output4_Subselection)
+                switch (NModBus.Modbus_Banshee_Output4_Subselection)
                 {
                     case 0:
                     case 1:

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Banshee.nModbus4;
@@ -24,8 +25,7 @@ public class TreeViewTurboSelectionHeavyduty : Form
     private Label label1;
     private Button Defultbutton;
 
-    private readonly global::System.Globalization.NumberFormatInfo numberFormatInfo =
-        global::System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
+    private readonly NumberFormatInfo numberFormatInfo = CultureInfo.CurrentCulture.NumberFormat;
 
     public TreeViewTurboSelectionHeavyduty()
     {
@@ -86,7 +86,7 @@ public class TreeViewTurboSelectionHeavyduty : Form
     {
         // An empty or unreadable box gets the stored value back; group separators are dropped.
         TextBox_MinTravel.Text =
-            ushort.TryParse(TextBox_MinTravel.Text, global::System.Globalization.NumberStyles.AllowThousands,
+            ushort.TryParse(TextBox_MinTravel.Text, NumberStyles.AllowThousands,
                             numberFormatInfo, out var min)
                 ? Convert.ToString(min)
                 : Convert.ToString(NModBus.Modbus_TurbonatorMinSpan);
@@ -117,7 +117,7 @@ public class TreeViewTurboSelectionHeavyduty : Form
     public void UpdateMaxTravel()
     {
         TextBox_MaxTravel.Text =
-            ushort.TryParse(TextBox_MaxTravel.Text, global::System.Globalization.NumberStyles.AllowThousands,
+            ushort.TryParse(TextBox_MaxTravel.Text, NumberStyles.AllowThousands,
                             numberFormatInfo, out var max)
                 ? Convert.ToString(max)
                 : Convert.ToString(NModBus.Modbus_TurbonatorMaxSpan);

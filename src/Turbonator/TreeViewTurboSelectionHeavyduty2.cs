@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,8 +24,7 @@ public class TreeViewTurboSelectionHeavyduty2 : Form
     private IContainer components;
     private Label label1;
     private Button button_Calibrate;
-    private readonly global::System.Globalization.NumberFormatInfo numberFormatInfo =
-        global::System.Globalization.CultureInfo.CurrentCulture.NumberFormat;
+    private readonly NumberFormatInfo numberFormatInfo = CultureInfo.CurrentCulture.NumberFormat;
 
     private GroupBox groupBox2;
     private Button Defultbutton;
@@ -134,7 +134,7 @@ public class TreeViewTurboSelectionHeavyduty2 : Form
     {
         // An empty or unreadable box gets the stored value back; group separators are dropped.
         TextBox_MinTravel.Text =
-            ushort.TryParse(TextBox_MinTravel.Text, global::System.Globalization.NumberStyles.AllowThousands,
+            ushort.TryParse(TextBox_MinTravel.Text, NumberStyles.AllowThousands,
                             numberFormatInfo, out var min)
                 ? Convert.ToString(min)
                 : Convert.ToString(NModBus.Modbus_TurbonatorMinSpan);
@@ -163,7 +163,7 @@ public class TreeViewTurboSelectionHeavyduty2 : Form
     public void UpdateMaxTravel()
     {
         TextBox_MaxTravel.Text =
-            ushort.TryParse(TextBox_MaxTravel.Text, global::System.Globalization.NumberStyles.AllowThousands,
+            ushort.TryParse(TextBox_MaxTravel.Text, NumberStyles.AllowThousands,
                             numberFormatInfo, out var max)
                 ? Convert.ToString(max)
                 : Convert.ToString(NModBus.Modbus_TurbonatorMaxSpan);
