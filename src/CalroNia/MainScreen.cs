@@ -984,7 +984,7 @@ namespace CalroNia
         /// one, so the 25-pass limit below gives up after roughly 25 × 100 ms plus the 250 ms
         /// search pause, about 2.75 s.
         /// </summary>
-        private void ConnectionbackgroundWorker_DoWork(object sender, DoWorkEventArgs e)       // Connectionist Thread for COM port Detection
+        private void ConnectionbackgroundWorker_DoWork(object sender, DoWorkEventArgs e)       // Connection Thread for COM port Detection
         {
 
             int CheckFTDI = 0;

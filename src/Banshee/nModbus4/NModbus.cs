@@ -168,16 +168,16 @@ namespace Banshee.nModbus4
 
         public static ushort Modbus_Logic_PID_Variable_Enable = 0;
 
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_1 = 0;     //Engine Drive nManifold PSI Sensor (TX)
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_2 = 0;     //Engine Drive nManifold PSI Sensor (TX)
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_3 = 0;     //Engine Drive nManifold PSI Sensor (TX)
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_4 = 0;     //Engine Drive nManifold PSI Sensor (TX)
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_5 = 0;     //Engine Drive nManifold PSI Sensor (TX)
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_6 = 0;     //Engine Drive nManifold PSI Sensor (TX)
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_7 = 0;     //Engine Drive nManifold PSI Sensor (TX)
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_8 = 0;     //Engine Drive nManifold PSI Sensor (TX)
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_9 = 0;     //Engine Drive nManifold PSI Sensor (TX)
-        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_10 = 0;     //Engine Drive nManifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_1 = 0;     //Engine Drive Manifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_2 = 0;     //Engine Drive Manifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_3 = 0;     //Engine Drive Manifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_4 = 0;     //Engine Drive Manifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_5 = 0;     //Engine Drive Manifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_6 = 0;     //Engine Drive Manifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_7 = 0;     //Engine Drive Manifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_8 = 0;     //Engine Drive Manifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_9 = 0;     //Engine Drive Manifold PSI Sensor (TX)
+        public static ushort Modbus_Logic_PID_Variable_Boost_PSI_10 = 0;     //Engine Drive Manifold PSI Sensor (TX)
 
         public static ushort Modbus_Logic_PID_Variable_Ratio_1 = 0;
         public static ushort Modbus_Logic_PID_Variable_Ratio_2 = 0;
